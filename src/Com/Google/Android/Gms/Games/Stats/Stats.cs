@@ -1,0 +1,16 @@
+using Com.Google.Android.Gms.Common.Api;
+
+namespace Com.Google.Android.Gms.Games.Stats
+{
+    public interface Stats_LoadPlayerStatsResult : Result {
+        PlayerStats getPlayerStats();
+    }
+
+    public interface Stats {
+        /// <summary>
+        /// forceReload asks for fresh stats instead of cached ones.
+        /// </summary>
+        PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(GoogleApiClient apiClient,
+            bool forceReload);
+    }
+}

@@ -1,0 +1,20 @@
+using GooglePlayGames.OurUtils;
+
+namespace GooglePlayGames.BasicApi.SavedGame
+{
+    public enum SavedGameRequestStatus
+    {
+        /// <summary>
+        /// Success is the only positive value; every error is negative.
+        /// </summary>
+        Success = 1,
+
+        TimeoutError = -1,
+
+        InternalError = -2,
+
+        AuthenticationError = -3,
+
+        BadInputError = -4
+    }
+}
