@@ -245,7 +245,7 @@ public class HairGet : MonoBehaviour {
 			SoundPlay (0);
 			// The key is written before hasWigCheck, so the achievement count includes this wig.
 			PlayerPrefs.SetInt ("haswig[" + a + "]",1);
-			carrot=carrot+wigValue[a];
+			carrot=carrot-wigValue[a];
 			GM.CarrotValueChange (-wigValue[a], 0);
 			Btn_Buy [a].SetActive (false);
 			Btn_Select [a].SetActive (true);

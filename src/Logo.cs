@@ -61,7 +61,7 @@ public class Logo : MonoBehaviour
 			}
 		}
 		
-		if (Input.GetKeyDown(KeyCode.Escape) && !isExitPopup) {
+		else if (Input.GetKeyDown(KeyCode.Escape) && !isExitPopup) {
 			// With timeScale at 0, the scaled WaitForSeconds in logoStart stalls until the popup
 			// closes.
 			Time.timeScale = 0.0f;

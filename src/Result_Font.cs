@@ -12,7 +12,7 @@ public class Result_Font : MonoBehaviour {
     {
         // Picks 0–4, zero-padded to three digits. Example: 3 becomes "003".
         fontNum = Random.Range(0, 5);
-        ResultFont.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Result_)" + fontNum.ToString("000"));
+        ResultFont.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Result_" + fontNum.ToString("000"));
 
 
     }

@@ -10,7 +10,7 @@ namespace Com.Google.Android.Gms.Games.Stats
         /// <summary>
         /// forceReload asks for fresh stats instead of cached ones.
         /// </summary>
-        PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(GoogleApiClient apiClient,
+        PendingResult<Stats_LoadPlayerStatsResult> loadPlayerStats(GoogleApiClient apiClient,
             bool forceReload);
     }
 }
