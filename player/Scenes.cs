@@ -125,7 +125,7 @@ public static class Scenes
             {
                 if (f.GetValue(script) == null)
                 {
-                    f.SetValue(script, Wigs.ContainsKey(f.Name) && f.FieldType.IsArray && script.GetType().GetField("wigValue") != null
+                    f.SetValue(script, (script is HairGet || script is Shopping) && Wigs.ContainsKey(f.Name)
                         ? WigValues(f.FieldType.GetElementType(), Wigs[f.Name])
                         : Value(f.FieldType, f.Name));
                 }

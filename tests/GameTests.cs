@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using GooglePlayGames;
 using UnityEngine;
 using UnityEngine.UI;
@@ -176,7 +177,9 @@ public class GameTests
         Assert.True(Play.Object("WigGet_Pop").activeSelf);
         Play.Run("click HairGet Wig_Get");
         Assert.Equal(2000, PlayerPrefs.GetInt("Carrot"));
-        Assert.InRange(hair.wigNo, 1, 35);
+        int grade = (int)typeof(HairGet).GetField("wigGrade", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(hair);
+        int[] bands = { 1, 5, 10, 15, 21, 28, 33, 36 };
+        Assert.InRange(hair.wigNo, bands[grade - 1], bands[grade] - 1);
         Assert.Equal(1, PlayerPrefs.GetInt("haswig[" + hair.wigNo + "]"));
         Play.Run("wait 3.1");
         Assert.Equal(1 + hair.wigNo / 6, Enumerable.Range(0, 49).Count(i => Play.Object("StarPoint[" + i + "]").activeSelf));

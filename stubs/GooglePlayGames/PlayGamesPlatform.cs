@@ -24,10 +24,9 @@ namespace GooglePlayGames
 
         readonly PlayGamesLocalUser user = new PlayGamesLocalUser();
 
-        public static PlayGamesPlatform Activate()
+        public static void Activate()
         {
             Social.Active = Instance;
-            return Instance;
         }
 
         public ILocalUser localUser
@@ -35,7 +34,7 @@ namespace GooglePlayGames
             get { return user; }
         }
 
-        public void Authenticate(Action<bool> callback, bool silent)
+        public void Authenticate(Action<bool> callback, bool silent = false)
         {
             user.Authenticate(callback);
         }
