@@ -36,19 +36,40 @@ public static class Commands
             case null:
                 break;
             case "wait":
-                Frames((int)Math.Round(double.Parse(words[1], CultureInfo.InvariantCulture) / Engine.FrameSeconds));
-                break;
-            case "click":
-                GameObject target = GameObject.Find(words[1]);
-                if (target == null)
+                if (words.Length < 2 || !double.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out double seconds))
                 {
-                    Console.WriteLine("no active object " + words[1]);
+                    Console.WriteLine("usage: wait SECONDS");
                     break;
                 }
-                target.SendMessage(words[2], words.Length > 3 ? int.Parse(words[3]) : null);
+                Frames((int)Math.Round(seconds / Engine.FrameSeconds));
+                break;
+            case "click":
+                // The last word is the number when it is one, the word before it the method, and
+                // the words between click and the method the object's name.
+                int number = 0;
+                bool numbered = words.Length > 3 && int.TryParse(words[^1], out number);
+                int method = words.Length - (numbered ? 2 : 1);
+                if (method < 2)
+                {
+                    Console.WriteLine("usage: click OBJECT METHOD [NUMBER]");
+                    break;
+                }
+                string name = string.Join(" ", words[1..method]);
+                GameObject target = GameObject.Find(name);
+                if (target == null)
+                {
+                    Console.WriteLine("no active object " + name);
+                    break;
+                }
+                target.SendMessage(words[method], numbered ? number : null);
                 break;
             case "key":
-                Input.Press(Enum.Parse<KeyCode>(words[1], true));
+                if (words.Length < 2 || !Enum.TryParse(words[1], true, out KeyCode key))
+                {
+                    Console.WriteLine("usage: key escape");
+                    break;
+                }
+                Input.Press(key);
                 Frames(1);
                 break;
             case "tap":

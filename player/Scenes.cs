@@ -218,6 +218,9 @@ public static class Scenes
             case Title title:
                 title.m_LogOutButton.gameObject.SetActive(false);
                 break;
+            case Camera_Final final:
+                final.Main = final.GetComponent<Camera>();
+                break;
             case HairGet hair:
                 hair.Google = GameObject.Find("GoogleSystem");
                 break;

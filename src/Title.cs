@@ -38,10 +38,10 @@ public class Title : MonoBehaviour
     private float logoTimer = 0;
 
     /// <summary>
-    /// Set only by the Awake sign-in callback, so LogIn, LogOut, Achievement and Ranking do nothing
-    /// until that callback has run.
+    /// Set by the Awake sign-in callback once the first sign-in attempt has ended, and kept for the
+    /// session, so LogIn, LogOut, Achievement and Ranking work on every later visit of Title.
     /// </summary>
-    private bool gpgsInited = false;
+    private static bool gpgsInited = false;
 
     private bool isUserLogin
     {

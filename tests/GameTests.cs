@@ -50,6 +50,10 @@ public class GameTests
         Engine.Load("Title");
         Play.Run("wait 0.1", "click MainMenu NoLimitPlay", "wait 0.1");
         Assert.Equal("Loading", Engine.LoadedLevelName);
+
+        Engine.Load("Title");
+        Play.Run("click Title LogOut");
+        Assert.False(Games.IsAuthenticated());
     }
 
     [Fact]

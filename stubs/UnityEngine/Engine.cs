@@ -124,12 +124,21 @@ namespace UnityEngine
 
         /// <summary>
         /// Runs the coroutine to its next yield: null waits a frame, WaitForSeconds waits scaled
-        /// time.
+        /// time. A coroutine that throws ends there.
         /// </summary>
         static void Step(Routine r)
         {
             routines.Remove(r);
-            if (r.body.MoveNext())
+            bool more = false;
+            try
+            {
+                more = r.body.MoveNext();
+            }
+            catch (Exception e)
+            {
+                Console.Error.WriteLine(e);
+            }
+            if (more)
             {
                 r.frame = frame;
                 r.resumeAt = Time.now + (r.body.Current is WaitForSeconds wait ? wait.seconds : 0);
@@ -176,8 +185,16 @@ namespace UnityEngine
                 m = type.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
                 methods[(type, method)] = m;
             }
-            m?.Invoke(target, BindingFlags.DoNotWrapExceptions, null,
-                m.GetParameters().Length == 0 ? null : args, null);
+            try
+            {
+                m?.Invoke(target, BindingFlags.DoNotWrapExceptions, null,
+                    m.GetParameters().Length == 0 ? null : args, null);
+            }
+            catch (Exception e)
+            {
+                // As in Unity, a script's exception goes to the console and the frame goes on.
+                Console.Error.WriteLine(e);
+            }
         }
     }
 }
