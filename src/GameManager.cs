@@ -329,8 +329,8 @@ public class GameManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// This only runs for a positive score. Balsa shows for 1.5 s, then the camera moves up and
-    /// Restart and the result effect appear.
+    /// This only runs for a positive score. Balsa shows for 1.5 s, then, unless Result_Skip has
+    /// already shown the results, the camera moves up and Restart and the result effect appear.
     /// </summary>
     IEnumerator GameOverCoutine()
     {
@@ -344,6 +344,10 @@ public class GameManager : MonoBehaviour {
         GameObject.Find("Voice").GetComponent<Voice_Play>().VoicePlay(6);
         yield return new WaitForSeconds(1.5f);
         Balsa.SetActive(false);
+        if (skipPoint >= 2)
+        {
+            yield break;
+        }
         Restart_Button.SetActive(true);
         GameObject.Find("Main Camera").transform.position = new Vector3(0, 15, -2);
         Result_Effect.SetActive(true);

@@ -156,6 +156,8 @@ public class HairGet : MonoBehaviour {
 	}
 
 	public void Wig_Check(){
+		isPopup = false;
+		GM.isPopup = false;
 		// Resets the name and image to entry 36, which lies outside the drawable 1–35 range, so
 		// the wig and name arrays need at least 37 entries.
 		wigName2.sprite = wig_Name [36];
@@ -170,6 +172,8 @@ public class HairGet : MonoBehaviour {
 	}
 
 	public void Wig_Get_Ok(){
+		isPopup = false;
+		GM.isPopup = false;
 		WigGet_Gacha.SetActive (false);
 		Result_Btn.SetActive (true);
 		Result_GUI.transform.localPosition = new Vector3 (0, -546, 0);
@@ -196,6 +200,8 @@ public class HairGet : MonoBehaviour {
 	}
 
 	public void Wig_Set_Close(){
+		isPopup = false;
+		GM.isPopup = false;
 		Wig_Set.SetActive (false);
 		Result_GUI.transform.localPosition = new Vector3 (0, -546, 0);
 	}
@@ -208,12 +214,16 @@ public class HairGet : MonoBehaviour {
 			isPopup = true;
 			GM.isPopup = true;
 		} else {
+			isPopup = false;
+			GM.isPopup = false;
 			Wig_Warrning_Carrrot.SetActive (true);
 			Result_GUI.transform.localPosition = new Vector3 (0, -546, 0);
 			StartCoroutine (WarringCourtine ());
 		}
 	}
 	public void WigGetClose(){
+		isPopup = false;
+		GM.isPopup = false;
 		WigGet_Pop.SetActive (false);
 		Result_GUI.transform.localPosition = new Vector3 (0, -546, 0);
 	}

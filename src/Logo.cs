@@ -50,11 +50,11 @@ public class Logo : MonoBehaviour
 	void Update(){
 		
 		if (Application.platform == RuntimePlatform.Android) {
-			if (Input.GetKey(KeyCode.Escape) && !isExitPopup) {
+			if (Input.GetKeyDown(KeyCode.Escape) && !isExitPopup) {
 				Time.timeScale = 0.0f;
 				ExitGUI.SetActive(true);
 				isExitPopup = true;	
-			} else if (Input.GetKey(KeyCode.Escape) && isExitPopup)	 {
+			} else if (Input.GetKeyDown(KeyCode.Escape) && isExitPopup)	 {
 				Time.timeScale = 1.0f;
 				isExitPopup = false;
 				ExitGUI.SetActive(false);

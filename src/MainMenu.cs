@@ -112,6 +112,7 @@ public class MainMenu : MonoBehaviour {
 			// states Dance_1 to Dance_19.
 			vn = Random.Range(1, 20);	
 		} while( prevn == vn);
+		prevn = vn;
 		Hero_Ani.CrossFade("Dance_"+vn,1f);
 		yield return new WaitForSeconds(2f);
 

@@ -227,7 +227,7 @@ public class NoteGet : MonoBehaviour
 
         if(isEnd)
         {
-            PlayTime_Text.text = string.Format(minutes + ":" +endTime);
+            PlayTime_Text.text = string.Format(Mathf.Floor(endTime / 60).ToString("00") + ":" + Mathf.Floor(endTime % 60).ToString("00"));
         }
         
     }
@@ -279,8 +279,7 @@ public class NoteGet : MonoBehaviour
     }
 
     /// <summary>
-    /// This resumes after Note_Check has already run ++nc, so once the pattern is complete the note
-    /// just hit is nc - 1.
+    /// This resumes after Note_Check has already run ++nc, so the note just hit is nc - 1.
     /// </summary>
     IEnumerator NoteClearCorutin()
     {
@@ -292,10 +291,10 @@ public class NoteGet : MonoBehaviour
             Note_DMG[nc - 1].Clear();
         }
 
-        if (note_Count < nc)
+        if (note_Count > nc)
         {
-            Note_DMG[nc].Stop();
-            Note_DMG[nc].Clear();
+            Note_DMG[nc - 1].Stop();
+            Note_DMG[nc - 1].Clear();
         }
 
         yield return null;

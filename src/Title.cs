@@ -38,8 +38,8 @@ public class Title : MonoBehaviour
     private float logoTimer = 0;
 
     /// <summary>
-    /// Set by the Awake sign-in callback once the first sign-in attempt has ended, and kept for the
-    /// session, so LogIn, LogOut, Achievement and Ranking work on every later visit of Title.
+    /// Set in Awake once the player is signed in or the first sign-in attempt has ended, and kept
+    /// for the session, so LogIn, LogOut, Achievement and Ranking work on every later visit of Title.
     /// </summary>
     private static bool gpgsInited = false;
 
@@ -65,6 +65,11 @@ public class Title : MonoBehaviour
                 gpgsInited = true;
                 
             }, true);
+		}
+		else
+		{
+			ShowHideLogInOutButton();
+			gpgsInited = true;
 		}
 
 	    // Returns 0 when the key has never been saved.
@@ -142,8 +147,8 @@ public class Title : MonoBehaviour
     //로그인/로그아웃 버튼 변경
     void ShowHideLogInOutButton()
     {
-        // When signed out, only the logged-in objects are hidden here; the buttons are left as
-        // they are.
+        // Signed in shows the log-out button and the logged-in objects; signed out shows the log-in
+        // button and hides them.
         if (isUserLogin)
         {
             m_LogInButton.gameObject.SetActive(false);
@@ -156,6 +161,9 @@ public class Title : MonoBehaviour
         }
         else
         {
+            m_LogInButton.gameObject.SetActive(true);
+            m_LogOutButton.gameObject.SetActive(false);
+
             foreach (var item in m_HideObjectsWhenLogout) {
                 item.SetActive(false);
             }

@@ -37,6 +37,7 @@ public class UnitySNS : MonoBehaviour
 		t.Apply();
 		
 		byte[] d = t.EncodeToPNG();
+		Destroy (t);
 		
 		Post (d, text);
 	}

@@ -52,8 +52,11 @@ public class GameTests
         Assert.Equal("Loading", Engine.LoadedLevelName);
 
         Engine.Load("Title");
+        Assert.False(Play.Object("m_LogInButton").activeSelf);
         Play.Run("click Title LogOut");
         Assert.False(Games.IsAuthenticated());
+        Assert.True(Play.Object("m_LogInButton").activeSelf);
+        Assert.False(Play.Object("m_LogOutButton").activeSelf);
     }
 
     [Fact]
@@ -123,6 +126,20 @@ public class GameTests
     }
 
     [Fact]
+    public void Result_Skip_right_after_game_over_keeps_the_results_in_view()
+    {
+        Play.Start("Play");
+        Play.Run("wait 2.2");
+        Play.TapPattern();
+        Play.Run("wait 1.6");
+        Play.WrongTap();
+        Play.Run("wait 1.7", "click GameManager Result_Skip", "click GameManager Result_Skip", "wait 2");
+        Assert.True(Play.Object("Game_Over_GUI").activeSelf);
+        Assert.False(Play.Object("Restart_Button").activeSelf);
+        Assert.Equal(-0.4f, Play.Object("Main Camera").transform.position.y);
+    }
+
+    [Fact]
     public void Continue_Yes_pays_the_price_and_the_next_price_doubles()
     {
         Play.Start("Play", ("PlayCount", 1), ("Carrot", 1000));
@@ -152,6 +169,9 @@ public class GameTests
         Assert.Equal(2500, PlayerPrefs.GetInt("Carrot"));
         Assert.Equal(1, PlayerPrefs.GetInt("haswig[5]"));
         Assert.True(Play.Object("Btn_Select[5]").activeSelf);
+        Play.Run("click HairGet Wig_Set_Close", "key escape", "wait 0.2");
+        Assert.True(Play.Object("PauseGUI").activeSelf);
+        Assert.Equal(0.001f, Time.timeScale);
 
         Play.Run("click HairGet Wig_Select 5");
         Engine.Load("Play");

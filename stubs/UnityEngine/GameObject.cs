@@ -11,6 +11,13 @@ namespace UnityEngine
     public class Object
     {
         public string name { get; set; }
+
+        /// <summary>
+        /// Nothing here holds native memory, so there is nothing to free.
+        /// </summary>
+        public static void Destroy(Object obj)
+        {
+        }
     }
 
     public sealed class GameObject : Object
