@@ -16,16 +16,16 @@ public class Exit_Android : MonoBehaviour {
 	}
 
     /// <summary>
-    /// localNo 23 uses sprite 0 and 22 uses sprite 1. Any other value, including the 0 read from an
-    /// unset key, uses sprite 2.
+    /// Korean uses sprite 0 and Japanese uses sprite 1. Any other value, including the 0 read from
+    /// an unset key, uses sprite 2.
     /// </summary>
     void OpenFontChange()
     {
-        if (localNo == 23)
+        if (localNo == (int)SystemLanguage.Korean)
         {
             Exit_Text.GetComponent<Image>().sprite = Exit_Text_Sprite[0];
         }
-        else if(localNo==22)
+        else if(localNo == (int)SystemLanguage.Japanese)
         {
             Exit_Text.GetComponent<Image>().sprite = Exit_Text_Sprite[1];
         }

@@ -301,11 +301,11 @@ public class GameManager : MonoBehaviour {
         yield return new WaitForSeconds(1f);
         Carrot_GUI.SetActive(true);
         BGM[0].Play();
-        if (localNo == 23)
+        if (localNo == (int)SystemLanguage.Korean)
         {
             TutorialFont.GetComponent<Image>().sprite = TutorialSprite[0];
         }
-        else if (localNo == 22)
+        else if (localNo == (int)SystemLanguage.Japanese)
         {
             TutorialFont.GetComponent<Image>().sprite = TutorialSprite[1];
 
@@ -387,11 +387,11 @@ public class GameManager : MonoBehaviour {
             FX_Karma_Failed.SetActive(true);
             Zero.SetActive(true);
             GoogleSystem.GetComponent<GoogleSystem>().Achievements_HighScore(0);
-            if (localNo == 23)
+            if (localNo == (int)SystemLanguage.Korean)
             {
                 Zero_Zoe.CrossFade("Zero_Zoe", 1.0f);
             }
-            else if (localNo == 22)
+            else if (localNo == (int)SystemLanguage.Japanese)
             {
                 Zero_Zoe.CrossFade("Jp_Zero_Zoe", 1.0f);
             }
@@ -449,11 +449,11 @@ public class GameManager : MonoBehaviour {
         // result sprite array therefore needs 49 entries.
         int resultFont=UnityEngine.Random.Range(0,49);
         Result_Font.SetActive(true);
-        if (localNo == 23)
+        if (localNo == (int)SystemLanguage.Korean)
         {
             Result_Font.GetComponent<Image>().sprite = Result_Font_Sprite[resultFont];
         }
-        else if (localNo == 22)
+        else if (localNo == (int)SystemLanguage.Japanese)
         {
             Result_Back.GetComponent<Image>().sprite = Lang_Reslut_Back[0];
             Result_Font.GetComponent<Image>().sprite = Jp_Result_Font_Sprite[resultFont];

@@ -78,8 +78,8 @@ public class HairGet : MonoBehaviour {
 		// The bonus is stored as a fraction and displayed times 100, so 0.05 shows as "5%".
 		CollectionPoint_Text.text = string.Format ("Collection Bonus = " + collectionPoint * 100f + "%");
 
-		// localNo picks the name sprites: 23 uses wig_Name, 22 uses Jp_wig_Name, and any other
-		// value uses En_wig_Name.
+		// localNo picks the name sprites: Korean uses wig_Name, Japanese uses Jp_wig_Name, and any
+		// other value uses En_wig_Name.
 		localNo = PlayerPrefs.GetInt ("localNo");
 	}
 	
@@ -137,9 +137,9 @@ public class HairGet : MonoBehaviour {
 			// Grade must run first because WigGetPoint reads the wigGrade it sets.
 			Grade ();
 			WigGetPoint (wigGrade);
-			if (localNo == 23) {
+			if (localNo == (int)SystemLanguage.Korean) {
 				wigName2.sprite = wig_Name [wigProbability];
-			} else if(localNo == 22) {
+			} else if(localNo == (int)SystemLanguage.Japanese) {
 				wigName2.sprite = Jp_wig_Name [wigProbability];
 			} else {
 				wigName2.sprite = En_wig_Name [wigProbability];
@@ -181,10 +181,10 @@ public class HairGet : MonoBehaviour {
 
 	public void Wig_Set_Open(){
 		for (int a = 0; a < wigName.Length; a++) {
-			if(localNo == 23){
+			if(localNo == (int)SystemLanguage.Korean){
 				wigName [a].sprite = wig_Name [a];
 			}
-			else if(localNo == 22){
+			else if(localNo == (int)SystemLanguage.Japanese){
 				wigName [a].sprite = Jp_wig_Name [a];
 			}
 			else{

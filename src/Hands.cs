@@ -33,10 +33,10 @@ public class Hands : MonoBehaviour {
 		// Read once here, so later changes in NoteGet are not picked up.
 		handSpeedChange = GUI.GetComponent<NoteGet> ().handSpeedChange;
 		localNo = PlayerPrefs.GetInt ("localNo");
-		if(localNo == 23){
+		if(localNo == (int)SystemLanguage.Korean){
 			RendererHandEffect.sprite = HandEffect_Sprite [0];
 		}
-		else if(localNo == 22){
+		else if(localNo == (int)SystemLanguage.Japanese){
 			RendererHandEffect.sprite = HandEffect_Sprite [1];
 		}
 		else{

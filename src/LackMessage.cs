@@ -14,13 +14,14 @@ public class LackMessage : MonoBehaviour {
 	
 
 	/// <summary>
-	/// Runs once at Start: 23 uses sprite 0, 22 uses sprite 1, and any other value uses sprite 2.
+	/// Runs once at Start: Korean uses sprite 0, Japanese uses sprite 1, and any other value uses
+	/// sprite 2.
 	/// </summary>
 	void OpenFontChange(){
-		if(localNo == 23){
+		if(localNo == (int)SystemLanguage.Korean){
 			Lack_Message.GetComponent<Image>().sprite = Lack_Message_Sprite [0];
 		}
-		else if(localNo == 22){
+		else if(localNo == (int)SystemLanguage.Japanese){
 			Lack_Message.GetComponent<Image>().sprite = Lack_Message_Sprite [1];
 		}
 		else{

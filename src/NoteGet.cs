@@ -594,12 +594,12 @@ public class NoteGet : MonoBehaviour
 
 
 
-        // Uses the same language codes as the other screens: 23 gives unprefixed clip names, 22
-        // gives "Jp_", and anything else gives "En_".
-        if(localNo == 23)
+        // Uses the same language codes as the other screens: Korean gives unprefixed clip names,
+        // Japanese gives "Jp_", and anything else gives "En_".
+        if(localNo == (int)SystemLanguage.Korean)
          NoteClearEffect.CrossFade("Pattern" + vn, 1f);
         
-        else if(localNo == 22)
+        else if(localNo == (int)SystemLanguage.Japanese)
          NoteClearEffect.CrossFade("Jp_Pattern" + vn, 1f);
 
         else

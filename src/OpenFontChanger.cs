@@ -19,16 +19,16 @@ public class OpenFontChanger : MonoBehaviour
     }
 
     /// <summary>
-    /// Language code 23 uses sprite 0, 22 uses sprite 1, and anything else, including an unset 0,
+    /// Korean uses sprite 0, Japanese uses sprite 1, and anything else, including an unset 0,
     /// uses sprite 2.
     /// </summary>
     void OpenFontChange()
     {
 
-        if(localNo == 23)
+        if(localNo == (int)SystemLanguage.Korean)
            OpenFont.GetComponent<Image>().sprite = OpenFont_Sprite[0];
 
-        else if(localNo == 22)
+        else if(localNo == (int)SystemLanguage.Japanese)
         {
             OpenFont.GetComponent<Image>().sprite = OpenFont_Sprite[1];
         }

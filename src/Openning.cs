@@ -39,12 +39,12 @@ public class Openning : MonoBehaviour {
 
         localNo = PlayerPrefs.GetInt("localNo");
 
-        // Code 23 keeps the placed sprites. PagePiece must be at least as long as the sprite array
+        // Korean keeps the placed sprites. PagePiece must be at least as long as the sprite array
         // used.
-        if (localNo == 23)
+        if (localNo == (int)SystemLanguage.Korean)
         {
         }
-        else if (localNo == 22)
+        else if (localNo == (int)SystemLanguage.Japanese)
         {
             JpSpriteChange();
         }

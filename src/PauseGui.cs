@@ -21,11 +21,11 @@ public class PauseGui : MonoBehaviour {
     {
         localNo = PlayerPrefs.GetInt("localNo");
 
-        // Code 23 keeps the default sprites. 22 uses index 1 and any other code uses index 2.
-        if (localNo == 23)
+        // Korean keeps the default sprites. Japanese uses index 1 and any other code uses index 2.
+        if (localNo == (int)SystemLanguage.Korean)
         {
         }
-        else if (localNo == 22)
+        else if (localNo == (int)SystemLanguage.Japanese)
         {
             Resume_BTN.sprite = Resume_BTN_Sprite[1];
             Restart_BTN.sprite = Restart_BTN_Sprite[1];

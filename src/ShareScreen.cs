@@ -11,9 +11,9 @@ public class ShareScreen : MonoBehaviour
 	/// </summary>
 	void Start(){
 		localNo = PlayerPrefs.GetInt("localNo");
-		if(localNo == 23){
+		if(localNo == (int)SystemLanguage.Korean){
 			Message = "이것이 나의 번뇌!";
-		}else if(localNo == 22){
+		}else if(localNo == (int)SystemLanguage.Japanese){
 			Message = "これが私の煩悩!";
 		}else{
 			Message = "This is my karma!";

@@ -27,13 +27,13 @@ public class Tutorial : MonoBehaviour {
 
 		Tutorial_On = false;
 
-		// 23 keeps the sprites set in the scene, 22 switches to the Jp set, and any other value,
-		// including an unset 0, switches to English.
+		// Korean keeps the sprites set in the scene, Japanese switches to the Jp set, and any other
+		// value, including an unset 0, switches to English.
 		localNo = PlayerPrefs.GetInt("localNo");
 
-		if(localNo == 23){
+		if(localNo == (int)SystemLanguage.Korean){
 
-		}else if(localNo == 22){
+		}else if(localNo == (int)SystemLanguage.Japanese){
 			JpSpriteChange();
 		}else{
 			EnSpriteChange();

@@ -17,16 +17,16 @@ public class WigGetLang : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Sprite index 0 is used for 23, 1 for 22 and 2 for any other value, so both arrays need three
-	/// entries.
+	/// Sprite index 0 is used for Korean, 1 for Japanese and 2 for any other value, so both arrays
+	/// need three entries.
 	/// </summary>
 	void OpenFontChange () {
-		if(localNo == 23)
+		if(localNo == (int)SystemLanguage.Korean)
 		{
 			WigGachaPopup.GetComponent<Image>().sprite = WigGachaPopup_Sprite[0];
 			PopUpMessage.GetComponent<Image>().sprite = PopUpMessage_Sprite[0];
 		}
-		else if(localNo == 22)
+		else if(localNo == (int)SystemLanguage.Japanese)
 		{
 			WigGachaPopup.GetComponent<Image>().sprite = WigGachaPopup_Sprite[1];
 			PopUpMessage.GetComponent<Image>().sprite = PopUpMessage_Sprite[1];
