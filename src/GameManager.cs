@@ -535,7 +535,7 @@ public class GameManager : MonoBehaviour {
         }
         if (continueCount > 0)
         {
-            continueCarrotNum = 100 * (int)(Mathf.Pow(2, continueCount)); ;
+            continueCarrotNum = 100 * (int)Mathf.Pow(2, continueCount);
         }
         Debug.Log("continueCarrotNum=" + continueCarrotNum);
         Continue_Text.text=String.Format("X"+ continueCarrotNum);

@@ -112,13 +112,12 @@ public class GoogleSystem : MonoBehaviour {
 	/// </summary>
 	public void Achievements_WigNo(int c)
 	{
-		int Cscore = c;
-		if (Cscore == 29) {
+		if (c == 29) {
 			Social.ReportProgress ("YOUR_ACHIEVEMENT_WIG_NO_29_ID", 100.0f, (bool success)=> {
 				if (success){}
 			});
 		}
-		if (Cscore == 33) {
+		if (c == 33) {
 			Social.ReportProgress ("YOUR_ACHIEVEMENT_WIG_NO_33_ID", 100.0f, (bool success)=> {
 				if (success){}
 			});
@@ -126,8 +125,7 @@ public class GoogleSystem : MonoBehaviour {
 	}
 	public void Achievements_LifeBonus(int c)
 	{
-		int Cscore = c;
-		if (Cscore >= 2) {
+		if (c >= 2) {
 			Social.ReportProgress ("YOUR_ACHIEVEMENT_LIFE_BONUS_ID", 100.0f, (bool success)=> {
 				if (success){}
 			});
@@ -135,24 +133,23 @@ public class GoogleSystem : MonoBehaviour {
 	}
 	public void Achievements_HasWig(int c)
 	{
-		int Cscore = c;
-		if (Cscore >=2) {
+		if (c >=2) {
 			Social.ReportProgress ("YOUR_ACHIEVEMENT_HAS_WIG_2_ID", 100.0f, (bool success)=> {
 				if (success){}
 			});
 		}
 		// Each tier unlocks at its upper bound, so 10, 20 and 30 reach the next achievement.
-		if (Cscore > 2 && Cscore >=10) {
+		if (c > 2 && c >=10) {
 			Social.ReportProgress ("YOUR_ACHIEVEMENT_HAS_WIG_10_ID", 100.0f, (bool success)=> {
 				if (success){}
 			});
 		}
-		if (Cscore > 10 && Cscore >=20) {
+		if (c > 10 && c >=20) {
 			Social.ReportProgress ("YOUR_ACHIEVEMENT_HAS_WIG_20_ID", 100.0f, (bool success)=> {
 				if (success){}
 			});
 		}
-		if (Cscore > 20 && Cscore >=30) {
+		if (c > 20 && c >=30) {
 			Social.ReportProgress ("YOUR_ACHIEVEMENT_HAS_WIG_30_ID", 100.0f, (bool success)=> {
 				if (success){}
 			});
