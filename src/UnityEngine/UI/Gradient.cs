@@ -11,9 +11,7 @@ namespace UnityEngine.UI
         [SerializeField] private Color32 topColor = Color.white;
         [SerializeField] private Color32 bottomColor = Color.black;
 
-        public override void 
-
-ModifyVertices(List<UIVertex> vertexList)
+        public override void ModifyVertices(List<UIVertex> vertexList)
         {
             if (!IsActive() || vertexList.Count == 0)
             {
