@@ -51,9 +51,7 @@ public static class NoteData {
 			string notename = xmlNode["notename"].InnerText;
 			string notes =  xmlNode["note"].InnerText;
 
-			Note_Data hero = new Note_Data(index, notename, notes);
-
-			Note_Datas.Add(hero);
+			Note_Datas.Add(new Note_Data(index, notename, notes));
 		}
 	}
 }
