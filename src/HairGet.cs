@@ -50,7 +50,7 @@ public class HairGet : MonoBehaviour {
 	float collectionPoint;
 	int carrot;
 	int wigGrade;
-	int wigProbability;
+	int drawnWigNo;
 	public AudioClip[] SoundEffect;
 
 	int localNo;
@@ -106,7 +106,7 @@ public class HairGet : MonoBehaviour {
 
 	IEnumerator WigCheckCourtine(){
 		yield return new WaitForSeconds (3.0f);
-		if (wigProbability <= 35) {
+		if (drawnWigNo <= 35) {
 			// Lights starValue[wigNo] stars, so StarPoint needs at least that many entries.
 			Wig_Image.sprite = wig [wigNo];
 			for(int a = 0; a < starValue[wigNo]; a++){
@@ -138,11 +138,11 @@ public class HairGet : MonoBehaviour {
 			Grade ();
 			WigGetPoint (wigGrade);
 			if (localNo == (int)SystemLanguage.Korean) {
-				wigName2.sprite = wig_Name [wigProbability];
+				wigName2.sprite = wig_Name [drawnWigNo];
 			} else if(localNo == (int)SystemLanguage.Japanese) {
-				wigName2.sprite = Jp_wig_Name [wigProbability];
+				wigName2.sprite = Jp_wig_Name [drawnWigNo];
 			} else {
-				wigName2.sprite = En_wig_Name [wigProbability];
+				wigName2.sprite = En_wig_Name [drawnWigNo];
 			}
 
 			WigGet_Pop.SetActive (false);
@@ -319,27 +319,27 @@ public class HairGet : MonoBehaviour {
 	/// </summary>
 	void WigGetPoint (int wigLevel){
 			if(wigLevel == 1){
-				wigProbability = Random.Range (1,5);
+				drawnWigNo = Random.Range (1,5);
 			}else if(wigLevel == 2){
-				wigProbability = Random.Range (5,10);
+				drawnWigNo = Random.Range (5,10);
 			}else if(wigLevel == 3){
-				wigProbability = Random.Range (10,15);
+				drawnWigNo = Random.Range (10,15);
 			}else if(wigLevel == 4){
-				wigProbability = Random.Range (15,21);
+				drawnWigNo = Random.Range (15,21);
 			}else if(wigLevel == 5){
-				wigProbability = Random.Range (21,28);
+				drawnWigNo = Random.Range (21,28);
 			}else if(wigLevel == 6){
-				wigProbability = Random.Range (28,33);
+				drawnWigNo = Random.Range (28,33);
 			}else if(wigLevel == 7){
-				wigProbability = Random.Range (33,36);
+				drawnWigNo = Random.Range (33,36);
 			}
 
-		hasWig [wigProbability] = true;
-		PlayerPrefs.SetInt ("haswig[" + wigProbability + "]",1);
-		wigNo = wigProbability;
-		Collection_Bonus (wigProbability);
-		Btn_Buy [wigProbability].SetActive (false);
-		Btn_Select [wigProbability].SetActive (true);
+		hasWig [drawnWigNo] = true;
+		PlayerPrefs.SetInt ("haswig[" + drawnWigNo + "]",1);
+		wigNo = drawnWigNo;
+		Collection_Bonus (drawnWigNo);
+		Btn_Buy [drawnWigNo].SetActive (false);
+		Btn_Select [drawnWigNo].SetActive (true);
 		// This is saved under "Wig_No", not "Just_Wig_No", so a draw doesn't change the worn wig.
 		PlayerPrefs.SetInt ("Wig_No", wigNo);
 		wigGetFailCount = 0;
